@@ -1,0 +1,28 @@
+namespace Fng {
+	public enum CampaignPeriod {
+		EarlyDecember	= 22,
+		EarlyMarch 	= 4,
+		EarlyMay 		= 8,
+		EarlyJune		= 10,
+		LateMay 		= 9,
+		EarlyAugust	= 14,
+		EarlyOctober	= 18,
+		EarlyApril		= 6,
+		LateJanuary	= 1,
+		LateMarch 	= 5,
+		EarlyNovember = 20,
+		LateSeptember = 17,
+		LateDecember 	= 23,
+		LateApril 	= 7,
+		LateFebruary 	= 3,
+		LateAugust 	= 15,
+		EarlySeptember = 16,
+		LateJuly 		= 13,
+		LateOctober	= 19,
+		EarlyJanuary 	= 0,
+		LateJune 		= 11,
+		EarlyJuly 	= 12,
+		LateNovember 	= 21,
+		EarlyFebruary = 2,
+	}
+}
