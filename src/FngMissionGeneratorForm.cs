@@ -50,6 +50,7 @@ namespace Fng {
 
 		private void _createMissionOwner() {
 			_missionOwner = new ComboBox();
+			_missionOwner.DropDownStyle = ComboBoxStyle.DropDownList;
 			this._positionToRightOf(_missionOwner, _missionOwnerLabel);
 			string[] choices = { "US (I Corps)", "US (II, III, IV Corps)", "Viet Cong (I Corps)", "Viet Cong (II, III, IV Corps)" };
 			_missionOwner.Items.AddRange(choices);
@@ -67,6 +68,7 @@ namespace Fng {
 
 		private void _createLeaderRep() {
 			_leaderRep = new ComboBox();
+			_leaderRep.DropDownStyle = ComboBoxStyle.DropDownList;
 			this._positionToRightOf(_leaderRep, _leaderRepLabel);
 			object[] leaderReps = { 1, 2, 3, 4, 5, 6 };
 			_leaderRep.Items.AddRange(leaderReps);
@@ -84,6 +86,7 @@ namespace Fng {
 
 		private void _createCampaignPeriod() {
 			_campaignPeriod = new ComboBox();
+			_campaignPeriod.DropDownStyle = ComboBoxStyle.DropDownList;
 			this._positionToRightOf(_campaignPeriod, _campaignPeriodLabel);
 			_campaignPeriod.Items.AddRange(_campaign.GetCampaignPeriodList());
 			_campaignPeriod.SelectedIndex = 0;

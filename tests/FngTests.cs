@@ -45,6 +45,8 @@ namespace Fng {
 			Assert.AreEqual("Early January", period.SelectedItem);
 			Assert.AreEqual("Late December", period.Items[23]);
 			Assert.IsTrue(((RichTextBox)_getControl("RichTextBox", 0)).ReadOnly);
+			for (int i=0; i<3; i++)
+				Assert.AreEqual(ComboBoxStyle.DropDownList, ((ComboBox)_getControl("ComboBox", i)).DropDownStyle);
 		}
 
 		[Test]
