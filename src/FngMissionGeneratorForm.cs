@@ -142,8 +142,8 @@ namespace Fng {
 				missionDetails = _campaign.GetCampaignPeriodName() + "\n\nNo mission";
 			}
 
-			if (_campaignPeriod.SelectedIndex == 23)
-				_campaignPeriod.SelectedIndex = 0;
+			if (_campaignPeriod.SelectedIndex == (int)CampaignPeriod.LateDecember)
+				_campaignPeriod.SelectedIndex = (int)CampaignPeriod.EarlyJanuary;
 			else
 				_campaignPeriod.SelectedIndex++;
 
